@@ -1,5 +1,6 @@
 using System;
 using System.IO.Ports;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace IambicMaster
@@ -85,6 +86,28 @@ namespace IambicMaster
             EchoTest();
             OpenHost();
             serialPort.DataReceived += new SerialDataReceivedEventHandler(DataReceivedHandler);
+            // Mono never raises DataReceived, so there a thread hands waiting bytes to the handler
+            // until its own port is closed.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                SerialPort port = serialPort;
+                Thread reader = new Thread(() =>
+                {
+                    try
+                    {
+                        while (port.IsOpen)
+                        {
+                            if (port.BytesToRead > 0) DataReceivedHandler(port, null);
+                            else Thread.Sleep(10);
+                        }
+                    }
+                    catch (Exception) when (!port.IsOpen)
+                    {
+                    }
+                });
+                reader.IsBackground = true;
+                reader.Start();
+            }
         }
 
         /// <summary>
