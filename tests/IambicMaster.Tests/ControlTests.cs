@@ -9,66 +9,39 @@ namespace IambicMaster.Tests
         [Fact]
         public void ANewSpeedReachesTheKeyer()
         {
-            using (StandIn keyer = new StandIn())
+            Ui.WithMainForm((keyer, form) =>
             {
-                Ui.SavedSettings(StandIn.Port);
-                MainForm form = Ui.Start();
-                try
-                {
-                    Ui.Get<NumericUpDown>(form, "speedNumeric").Value = 33;
-                    keyer.WaitFor("speed 33");
-                    keyer.WaitFor("buffered speed 33");
-                }
-                finally
-                {
-                    form.Close();
-                }
-            }
+                Ui.Get<NumericUpDown>(form, "speedNumeric").Value = 33;
+                keyer.WaitFor("speed 33");
+                keyer.WaitFor("buffered speed 33");
+            });
         }
 
         [Fact]
         public void UntickingDisplayHidesTheEcho()
         {
-            using (StandIn keyer = new StandIn())
+            Ui.WithMainForm((keyer, form) =>
             {
-                Ui.SavedSettings(StandIn.Port);
-                MainForm form = Ui.Start();
-                try
-                {
-                    Ui.Get<CheckBox>(form, "checkBoxEcho").Checked = false;
-                    Assert.False(Ui.Get<TextBox>(form, "textBoxEcho").Visible);
-                    Assert.False(Ui.Get<Label>(form, "labelStaticEcho").Visible);
-                }
-                finally
-                {
-                    form.Close();
-                }
-            }
+                Ui.Get<CheckBox>(form, "checkBoxEcho").Checked = false;
+                Assert.False(Ui.Get<TextBox>(form, "textBoxEcho").Visible);
+                Assert.False(Ui.Get<Label>(form, "labelStaticEcho").Visible);
+            });
         }
 
         [Fact]
         public void TheCallBoxTakesLettersDigitsSlashAndBackspaceOnly()
         {
-            using (StandIn keyer = new StandIn())
+            Ui.WithMainForm((keyer, form) =>
             {
-                Ui.SavedSettings(StandIn.Port);
-                MainForm form = Ui.Start();
-                try
+                TextBox call = Ui.Get<TextBox>(form, "textBoxCall");
+                string refused = new string("aZ7/\b- .;".Where(c =>
                 {
-                    TextBox call = Ui.Get<TextBox>(form, "textBoxCall");
-                    string refused = new string("aZ7/\b- .;".Where(c =>
-                    {
-                        KeyPressEventArgs e = new KeyPressEventArgs(c);
-                        Ui.Call(form, "textBoxCall_KeyPress", call, e);
-                        return e.Handled;
-                    }).ToArray());
-                    Assert.Equal("- .;", refused);
-                }
-                finally
-                {
-                    form.Close();
-                }
-            }
+                    KeyPressEventArgs e = new KeyPressEventArgs(c);
+                    Ui.Call(form, "textBoxCall_KeyPress", call, e);
+                    return e.Handled;
+                }).ToArray());
+                Assert.Equal("- .;", refused);
+            });
         }
     }
 }

@@ -107,6 +107,27 @@ namespace IambicMaster.Tests
             return form;
         }
 
+        /// <summary>
+        /// Starts the stand-in and, on its port with the given saved settings, the main window; runs
+        /// the test and closes the window.
+        /// </summary>
+        public static void WithMainForm(Action<StandIn, MainForm> test, params object[] nameValues)
+        {
+            using (StandIn keyer = new StandIn())
+            {
+                SavedSettings(StandIn.Port, nameValues);
+                MainForm form = Start();
+                try
+                {
+                    test(keyer, form);
+                }
+                finally
+                {
+                    form.Close();
+                }
+            }
+        }
+
         /// <summary>Pumps the window's messages until the condition holds, for ten seconds at most.</summary>
         public static void Until(Func<bool> condition, string what)
         {

@@ -10,58 +10,46 @@ namespace IambicMaster.Tests
         [Fact]
         public void TrialsScorePerfectOrPartialAndAbortUnlocksTheControls()
         {
-            using (StandIn keyer = new StandIn())
+            Ui.WithMainForm((keyer, form) =>
             {
-                Ui.SavedSettings(StandIn.Port, "Speed", 20);
-                MainForm form = Ui.Start();
-                try
-                {
-                    TextBox target = Ui.Get<TextBox>(form, "textBoxTarget");
-                    Label status = Ui.Get<Label>(form, "labelStatus");
-                    ComboBox mode = Ui.Get<ComboBox>(form, "comboBoxQsoFormat");
-                    Ui.Click(form, "cmdStart");
-                    Assert.False(mode.Enabled);
-                    // Sprint: call, then the other station's call, number, name and QTH, its call first or last
-                    string first = target.Text;
-                    Assert.Matches(@"^[\w/]+ ([\w/]+ \d+ [A-Z]+ [A-Z]+|\d+ [A-Z]+ [A-Z]+ [\w/]+) $", first);
-                    keyer.Key(first);
-                    Ui.Until(() => status.Text == "Trial: 2 out of 10", "the second trial");
-                    Assert.Equal("Perfect: 1 (100.0 %)", Ui.Get<Label>(form, "labelAccuracy").Text);
-                    Assert.Equal("Current Streak: 1", Ui.Get<Label>(form, "labelCurrentStreak").Text);
+                TextBox target = Ui.Get<TextBox>(form, "textBoxTarget");
+                Label status = Ui.Get<Label>(form, "labelStatus");
+                ComboBox mode = Ui.Get<ComboBox>(form, "comboBoxQsoFormat");
+                Ui.Click(form, "cmdStart");
+                Assert.False(mode.Enabled);
+                // Sprint: call, then the other station's call, number, name and QTH, its call first or last
+                string first = target.Text;
+                Assert.Matches(@"^[\w/]+ ([\w/]+ \d+ [A-Z]+ [A-Z]+|\d+ [A-Z]+ [A-Z]+ [\w/]+) $", first);
+                keyer.Key(first);
+                Ui.Until(() => status.Text == "Trial: 2 out of 10", "the second trial");
+                Assert.Equal("Perfect: 1 (100.0 %)", Ui.Get<Label>(form, "labelAccuracy").Text);
+                Assert.Equal("Current Streak: 1", Ui.Get<Label>(form, "labelCurrentStreak").Text);
 
-                    string second = target.Text;
-                    keyer.Key("EE " + second);
-                    Ui.Until(() => status.Text == "Trial: 3 out of 10", "the third trial");
-                    Assert.Equal("Perfect: 1 (50.0 %)", Ui.Get<Label>(form, "labelAccuracy").Text);
-                    Assert.Equal("Current Streak: 0", Ui.Get<Label>(form, "labelCurrentStreak").Text);
-                    Assert.Equal("Longest Streak: 1", Ui.Get<Label>(form, "labelLongestStreak").Text);
-                    double score = first.Length * 20 + 0.9 * second.Length * 20 * second.Length / (second.Length + 3);
-                    double possible = (first.Length + second.Length) * 20;
-                    Assert.Equal(String.Format("Score: {0:F1} ({1:P1})", score, score / possible),
-                                 Ui.Get<Label>(form, "labelTotalScore").Text);
+                string second = target.Text;
+                keyer.Key("EE " + second);
+                Ui.Until(() => status.Text == "Trial: 3 out of 10", "the third trial");
+                Assert.Equal("Perfect: 1 (50.0 %)", Ui.Get<Label>(form, "labelAccuracy").Text);
+                Assert.Equal("Current Streak: 0", Ui.Get<Label>(form, "labelCurrentStreak").Text);
+                Assert.Equal("Longest Streak: 1", Ui.Get<Label>(form, "labelLongestStreak").Text);
+                double score = first.Length * 20 + 0.9 * second.Length * 20 * second.Length / (second.Length + 3);
+                double possible = (first.Length + second.Length) * 20;
+                Assert.Equal(String.Format("Score: {0:F1} ({1:P1})", score, score / possible),
+                             Ui.Get<Label>(form, "labelTotalScore").Text);
 
-                    Ui.Click(form, "cmdStart");
-                    Assert.Equal("Start", Ui.Get<Button>(form, "cmdStart").Text);
-                    Assert.True(mode.Enabled);
-                    Assert.Equal("", target.Text);
-                }
-                finally
-                {
-                    form.Close();
-                }
-            }
+                Ui.Click(form, "cmdStart");
+                Assert.Equal("Start", Ui.Get<Button>(form, "cmdStart").Text);
+                Assert.True(mode.Enabled);
+                Assert.Equal("", target.Text);
+            }, "Speed", 20);
         }
 
         [Fact]
         public void TheLastTrialAddsOneRecordToTheScoresAndShowsThem()
         {
             using (ScoresFile scores = new ScoresFile())
-            using (StandIn keyer = new StandIn())
             {
                 int before = scores.Records.Length;
-                Ui.SavedSettings(StandIn.Port, "Call", "K1TEST", "Echo", "False", "ModeIndex", 1, "LengthIndex", 0);
-                MainForm form = Ui.Start();
-                try
+                Ui.WithMainForm((keyer, form) =>
                 {
                     int listed = -1;
                     Ui.OnDialog<ScoresForm>(dialog =>
@@ -83,11 +71,7 @@ namespace IambicMaster.Tests
                     Assert.Equal(before + 1, records.Length);
                     Assert.Matches(@"^K1TEST;Sweepstakes;10;25;False;\d+\.\d;10;100\.0 %;100\.0 %;\d{4}-\d\d-\d\d \d\d:\d\d:\d\dZ$", records.Last());
                     Assert.Equal(records.Count(r => r.StartsWith("K1TEST;Sweepstakes;10;")), listed);
-                }
-                finally
-                {
-                    form.Close();
-                }
+                }, "Call", "K1TEST", "Echo", "False", "ModeIndex", 1, "LengthIndex", 0);
             }
         }
 

@@ -9,37 +9,28 @@ namespace IambicMaster.Tests
         [Fact]
         public void KeyerDialogOkSendsTheChoicesToTheKeyer()
         {
-            using (StandIn keyer = new StandIn())
+            Ui.WithMainForm((keyer, form) =>
             {
-                Ui.SavedSettings(StandIn.Port);
-                MainForm form = Ui.Start();
-                try
+                Ui.OnDialog<FormWinkeyer>(dialog =>
                 {
-                    Ui.OnDialog<FormWinkeyer>(dialog =>
-                    {
-                        Ui.Get<ComboBox>(dialog, "comboBoxKeyMode").SelectedItem = "Ultimatic";
-                        Ui.Get<ComboBox>(dialog, "comboBoxSidetoneFrequency").SelectedItem = "800 Hz";
-                        Ui.Get<ComboBox>(dialog, "comboBoxUltimaticPriority").SelectedItem = "Dah";
-                        Ui.Get<CheckBox>(dialog, "checkBoxPTTEnable").Checked = true;
-                        Ui.Get<CheckBox>(dialog, "checkBoxPaddleSwap").Checked = true;
-                        Ui.Get<CheckBox>(dialog, "checkBoxContestSpacing").Checked = false;
-                        Ui.Click(dialog, "buttonOK");
-                    });
-                    Ui.Click(form, "button1");
-                    keyer.WaitFor("mode 0x68");
-                    keyer.WaitFor("pin 0x43");
-                    keyer.WaitFor("sidetone 0x05");
-                    Winkeyer winkey = Ui.Get<Winkeyer>(form, "winkey");
-                    Assert.Equal("Ultimatic", winkey.KeyMode);
-                    Assert.Equal("800 Hz", winkey.SidetoneFrequency);
-                    Assert.Equal("Dah", winkey.UltimaticPriority);
-                    Assert.True(winkey.PTTEnable && winkey.PaddleSwap && !winkey.ContestSpacing);
-                }
-                finally
-                {
-                    form.Close();
-                }
-            }
+                    Ui.Get<ComboBox>(dialog, "comboBoxKeyMode").SelectedItem = "Ultimatic";
+                    Ui.Get<ComboBox>(dialog, "comboBoxSidetoneFrequency").SelectedItem = "800 Hz";
+                    Ui.Get<ComboBox>(dialog, "comboBoxUltimaticPriority").SelectedItem = "Dah";
+                    Ui.Get<CheckBox>(dialog, "checkBoxPTTEnable").Checked = true;
+                    Ui.Get<CheckBox>(dialog, "checkBoxPaddleSwap").Checked = true;
+                    Ui.Get<CheckBox>(dialog, "checkBoxContestSpacing").Checked = false;
+                    Ui.Click(dialog, "buttonOK");
+                });
+                Ui.Click(form, "button1");
+                keyer.WaitFor("mode 0x68");
+                keyer.WaitFor("pin 0x43");
+                keyer.WaitFor("sidetone 0x05");
+                Winkeyer winkey = Ui.Get<Winkeyer>(form, "winkey");
+                Assert.Equal("Ultimatic", winkey.KeyMode);
+                Assert.Equal("800 Hz", winkey.SidetoneFrequency);
+                Assert.Equal("Dah", winkey.UltimaticPriority);
+                Assert.True(winkey.PTTEnable && winkey.PaddleSwap && !winkey.ContestSpacing);
+            });
         }
 
         [Fact]
@@ -87,26 +78,17 @@ namespace IambicMaster.Tests
         [Fact]
         public void AboutNamesTheProgramItsVersionAndCompany()
         {
-            using (StandIn keyer = new StandIn())
+            Ui.WithMainForm((keyer, form) =>
             {
-                Ui.SavedSettings(StandIn.Port);
-                MainForm form = Ui.Start();
-                try
+                string text = null;
+                Ui.OnDialog<AboutBox1>(about =>
                 {
-                    string text = null;
-                    Ui.OnDialog<AboutBox1>(about =>
-                    {
-                        text = string.Join("|", about.Controls.Cast<Control>().Select(c => c.Text));
-                        about.Close();
-                    });
-                    Ui.Click(form, "aboutToolStripMenuItem");
-                    Assert.Equal("Iambic Master|Version 1.0.0|CALNEDOR|OK", text);
-                }
-                finally
-                {
-                    form.Close();
-                }
-            }
+                    text = string.Join("|", about.Controls.Cast<Control>().Select(c => c.Text));
+                    about.Close();
+                });
+                Ui.Click(form, "aboutToolStripMenuItem");
+                Assert.Equal("Iambic Master|Version 1.0.0|CALNEDOR|OK", text);
+            });
         }
     }
 }

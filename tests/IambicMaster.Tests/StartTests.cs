@@ -11,26 +11,17 @@ namespace IambicMaster.Tests
         [Fact]
         public void StartOpensTheKeyerOnTheSavedPortAndSendsTheSavedSpeed()
         {
-            using (StandIn keyer = new StandIn())
+            Ui.WithMainForm((keyer, form) =>
             {
-                Ui.SavedSettings(StandIn.Port, "Speed", 27);
-                MainForm form = Ui.Start();
-                try
-                {
-                    keyer.WaitFor("echo test");
-                    keyer.WaitFor("host open");
-                    keyer.WaitFor("mode 0x40");
-                    keyer.WaitFor("speed 27");
-                    Assert.Equal(27m, Ui.Get<NumericUpDown>(form, "speedNumeric").Value);
-                    // the shipped data files give records with at least two calls each
-                    Assert.True(Ui.Get<List<SprintOp>>(form, "sprintOps").Select(op => op.Call).Distinct().Count() >= 2);
-                    Assert.True(Ui.Get<List<SweepstakesOp>>(form, "ssOps").Select(op => op.Call).Distinct().Count() >= 2);
-                }
-                finally
-                {
-                    form.Close();
-                }
-            }
+                keyer.WaitFor("echo test");
+                keyer.WaitFor("host open");
+                keyer.WaitFor("mode 0x40");
+                keyer.WaitFor("speed 27");
+                Assert.Equal(27m, Ui.Get<NumericUpDown>(form, "speedNumeric").Value);
+                // the shipped data files give records with at least two calls each
+                Assert.True(Ui.Get<List<SprintOp>>(form, "sprintOps").Select(op => op.Call).Distinct().Count() >= 2);
+                Assert.True(Ui.Get<List<SweepstakesOp>>(form, "ssOps").Select(op => op.Call).Distinct().Count() >= 2);
+            }, "Speed", 27);
         }
 
         [Fact]
