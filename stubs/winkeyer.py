@@ -57,41 +57,42 @@ def main():
                 if buf[0] == 0x00:
                     if len(buf) < 2:
                         break
-                    name, count = ADMIN.get(buf[1], ("admin 0x%02X" % buf[1], 0))
-                    if len(buf) < 2 + count:
-                        break
-                    args, buf = buf[2:2 + count], buf[2 + count:]
-                    if name == "echo test":
-                        # a real port opens with empty buffers: drop what an earlier open left unread
-                        termios.tcflush(slave, termios.TCIFLUSH)
-                        os.write(master, args)
-                    elif name == "host open":
-                        host_open = True
-                        os.write(master, bytes([VERSION]))
-                    elif name == "host close":
-                        host_open = False
-                    print(name, flush=True)
+                    head, (name, count) = 2, ADMIN.get(buf[1], ("admin 0x%02X" % buf[1], 0))
                 elif buf[0] in COMMANDS:
-                    name, count = COMMANDS[buf[0]]
-                    if len(buf) < 1 + count:
-                        break
-                    args, buf = buf[1:1 + count], buf[1 + count:]
-                    if name == "mode":
-                        mode = args[0]
-                    if name in ("mode", "pin", "sidetone"):
-                        print("%s 0x%02X" % (name, args[0]), flush=True)
-                    else:
-                        print(" ".join([name] + [str(a) for a in args]), flush=True)
-                    if name == "get pot":
-                        # the knob stands at the low end of the range that "pot" set
-                        os.write(master, b"\x80")
+                    head, (name, count) = 1, COMMANDS[buf[0]]
                 elif buf[0] < 0x20:
                     print("command 0x%02X" % buf[0], flush=True)
                     buf = buf[1:]
+                    continue
                 else:
                     end = next((i for i, b in enumerate(buf) if b < 0x20), len(buf))
                     text, buf = buf[:end], buf[end:]
                     print("text " + text.decode("latin-1"), flush=True)
+                    continue
+
+                if len(buf) < head + count:
+                    break
+                args, buf = buf[head:head + count], buf[head + count:]
+                if name == "echo test":
+                    # a real port opens with empty buffers: drop what an earlier open left unread
+                    termios.tcflush(slave, termios.TCIFLUSH)
+                    os.write(master, args)
+                elif name == "host open":
+                    host_open = True
+                    os.write(master, bytes([VERSION]))
+                elif name == "host close":
+                    host_open = False
+                elif name == "mode":
+                    mode = args[0]
+                if name in ("mode", "pin", "sidetone"):
+                    print("%s 0x%02X" % (name, args[0]), flush=True)
+                elif head == 2:
+                    print(name, flush=True)
+                else:
+                    print(" ".join([name] + [str(a) for a in args]), flush=True)
+                if name == "get pot":
+                    # the knob stands at the low end of the range that "pot" set
+                    os.write(master, b"\x80")
 
 
 if __name__ == "__main__":
