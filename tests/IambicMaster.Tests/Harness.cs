@@ -87,12 +87,13 @@ namespace IambicMaster.Tests
 
     static class Ui
     {
-        public const string KeyName = @"HKEY_CURRENT_USER\Software\CALNEDOR\Iambic Master";
+        const string SubKey = @"Software\CALNEDOR\Iambic Master";
+        public const string KeyName = @"HKEY_CURRENT_USER\" + SubKey;
 
         /// <summary>Clears the saved settings and saves the port, as a first start that found it.</summary>
         public static void SavedSettings(string port, params object[] nameValues)
         {
-            Registry.CurrentUser.DeleteSubKeyTree(@"Software\CALNEDOR\Iambic Master", false);
+            Registry.CurrentUser.DeleteSubKeyTree(SubKey, false);
             Registry.SetValue(KeyName, "PortName", port);
             for (int i = 0; i < nameValues.Length; i += 2)
                 Registry.SetValue(KeyName, (string)nameValues[i], nameValues[i + 1]);
