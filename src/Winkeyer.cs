@@ -25,14 +25,15 @@ namespace IambicMaster
     }
 
     /// <summary>
-    /// Settings and the port are static, so every Winkeyer instance shares one port and one set of
-    /// mode, pin and sidetone bits. The instance only holds IsOpen and the events.
+    /// Settings are static, so every Winkeyer instance shares one set of mode, pin and sidetone
+    /// bits. The instance holds its own port, IsOpen and the events.
     /// </summary>
     public class Winkeyer
     {
         // class members
-        static SerialPort serialPort;
+        SerialPort serialPort;
         public bool IsOpen;
+        Thread reader;
 
         static int version;
         static int speed;
@@ -87,21 +88,20 @@ namespace IambicMaster
             OpenHost();
             serialPort.DataReceived += new SerialDataReceivedEventHandler(DataReceivedHandler);
             // Mono never raises DataReceived, so there a thread hands waiting bytes to the handler
-            // until its own port is closed.
+            // until Close clears it or the next Open starts another.
             if (Type.GetType("Mono.Runtime") != null)
             {
-                SerialPort port = serialPort;
-                Thread reader = new Thread(() =>
+                reader = new Thread(() =>
                 {
                     try
                     {
-                        while (port.IsOpen)
+                        while (reader == Thread.CurrentThread)
                         {
-                            if (port.BytesToRead > 0) DataReceivedHandler(port, null);
+                            if (serialPort.BytesToRead > 0) DataReceivedHandler(serialPort, null);
                             else Thread.Sleep(10);
                         }
                     }
-                    catch (Exception) when (!port.IsOpen)
+                    catch (Exception) when (!IsOpen)
                     {
                     }
                 });
@@ -119,6 +119,8 @@ namespace IambicMaster
             KeyOut1Enable = true;
             KeyOut2Enable = false;
             CloseHost();
+            serialPort.DataReceived -= new SerialDataReceivedEventHandler(DataReceivedHandler);
+            reader = null;
             serialPort.Close();
         }
 

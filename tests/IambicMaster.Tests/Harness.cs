@@ -9,7 +9,7 @@ using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
-// Winkeyer's port and settings are static: tests that open the keyer run one at a time.
+// Winkeyer's settings are static: tests that open the keyer run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace IambicMaster.Tests
