@@ -254,6 +254,7 @@ namespace IambicMaster
             // open scoreboard
             ScoresForm form = new ScoresForm(comboBoxQsoFormat.SelectedIndex, comboBoxRunLength.SelectedIndex);
             form.ShowDialog();
+            form.Dispose();
             
             // reset for next run
             cmdStart.Text = "Start";
@@ -420,12 +421,14 @@ namespace IambicMaster
     {
       ScoresForm form = new ScoresForm(comboBoxQsoFormat.SelectedIndex, comboBoxRunLength.SelectedIndex);
       form.ShowDialog();
+      form.Dispose();
     }
 
     private void button1_Click(object sender, EventArgs e)
     {
       FormWinkeyer form = new FormWinkeyer(winkey);
       form.ShowDialog();
+      form.Dispose();
       // The keyer dialog changes winkey directly, so its settings are copied back into defaults
       // here for SaveDefaults to write on close.
       defaults.KeyMode = winkey.KeyMode;
