@@ -42,8 +42,7 @@ namespace IambicMaster
             if (File.Exists(filename))
             {
                 string text, exp;
-                StreamReader sr = new StreamReader(filename);
-                try
+                using (StreamReader sr = new StreamReader(filename))
                 {
                     text = sr.ReadToEnd();
                     // Group numbers used below: 1 call, 2 format, 3 run length, 4 digits, 5 word,
@@ -81,10 +80,6 @@ namespace IambicMaster
                         listView1.Items.Add(item);
                     }
                     listView1.EndUpdate();
-                }
-                finally
-                {
-                    if (sr != null) sr.Dispose();
                 }
                 // The default view puts the highest score first. Column 2 is Score. A new sorter
                 // instance is what makes the ListView re-sort.
