@@ -103,7 +103,7 @@ namespace IambicMaster
       labelLongestStreak.Text = String.Format("Longest Streak: {0}", 0);
       
       // read defaults
-      speedNumeric.Value = (decimal)defaults.Speed;
+      speedNumeric.Value = defaults.Speed;
       textBoxCall.Text = defaults.Call;
       if (defaults.Echo != null)
         checkBoxEcho.Checked = Convert.ToBoolean(defaults.Echo);
@@ -205,7 +205,7 @@ namespace IambicMaster
           labelCurrentStreak.Text = String.Format("Current Streak: {0}", currentStreak);
           labelLongestStreak.Text = String.Format("Longest Streak: {0}", longestStreak);
           labelTotalScore.Text = String.Format("Score: {0:F1} ({1:P1})", totalScore, totalScore / possibleScore);
-          labelAccuracy.Text = String.Format("Perfect: {0} ({1:P1})", perfectCount, (double)perfectCount / (double)count);
+          labelAccuracy.Text = String.Format("Perfect: {0} ({1:P1})", perfectCount, (double)perfectCount / count);
 
           // if complete
           if (count == runLength)
@@ -236,7 +236,7 @@ namespace IambicMaster
             sb.Append(String.Format("{0};{1};{2};{3};{4};{5:F1};{6};{7:P1};{8:P1};{9}\n",
                                     textBoxCall.Text, comboBoxQsoFormat.Text, comboBoxRunLength.Text,
                                     winkey.Speed, textBoxEcho.Visible, totalScore, longestStreak,
-                                    totalScore / possibleScore, (double)perfectCount / (double)count, 
+                                    totalScore / possibleScore, (double)perfectCount / count, 
                                     DateTime.Now.ToUniversalTime().ToString("u")));
             
             try

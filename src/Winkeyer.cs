@@ -150,7 +150,7 @@ namespace IambicMaster
             {
                 // The last byte is sent and must come back unchanged. Any other reply closes the
                 // port and fails the open.
-                byte[] cmd = new byte[3] { 0, 4, (byte)0x73 };
+                byte[] cmd = new byte[3] { 0, 4, 0x73 };
                 serialPort.Write(cmd, 0, 3);
                 echo = serialPort.ReadByte();
             }
