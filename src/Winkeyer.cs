@@ -246,18 +246,18 @@ namespace IambicMaster
                 int data = sp.ReadByte();
                 if ((data & 0xC0) == 0xC0)
                 {
-                    WinkeyerStatusReceivedEventArgs e2 = new WinkeyerStatusReceivedEventArgs();
-                    e2.Wait = ((data & 0x10) == 0x10);
-                    e2.Busy = ((data & 0x04) == 0x04);
-                    e2.BreakIn = ((data & 0x02) == 0x02);
-                    e2.XOff = ((data & 0x01) == 0x01);
-                    OnStatusReceived(e2);
+                    WinkeyerStatusReceivedEventArgs statusArgs = new WinkeyerStatusReceivedEventArgs();
+                    statusArgs.Wait = ((data & 0x10) == 0x10);
+                    statusArgs.Busy = ((data & 0x04) == 0x04);
+                    statusArgs.BreakIn = ((data & 0x02) == 0x02);
+                    statusArgs.XOff = ((data & 0x01) == 0x01);
+                    OnStatusReceived(statusArgs);
                 }
                 else if ((data & 0xC0) != 0x80)
                 {
-                    WinkeyerDataReceivedEventArgs e3 = new WinkeyerDataReceivedEventArgs();
-                    e3.Message = ((char)data).ToString();
-                    OnDataReceived(e3);
+                    WinkeyerDataReceivedEventArgs dataArgs = new WinkeyerDataReceivedEventArgs();
+                    dataArgs.Message = ((char)data).ToString();
+                    OnDataReceived(dataArgs);
                 }
             }
         }
